@@ -1,0 +1,21 @@
+using Server.Lib.ApiInteraction.Abstract;
+using Server.Lib.ApiInteraction.Concrete;
+using Server.Syverex.Favorite.SDK.Abstract.Customer;
+using Server.Syverex.Favorite.SDK.Models.Requests.Customer;
+using Server.Syverex.Favorite.SDK.Models.Responses;
+using System.Threading.Tasks;
+
+namespace Server.Syverex.Favorite.SDK.Concrete.Customer
+{
+    public class CandidateHistoryClient : ICandidateHistoryService
+    {
+        private readonly IHttpApiClient _httpApiClient;
+        public CandidateHistoryClient(string host, IRequestContainer requestContainer)
+        {
+            var httpClientHandler = new HttpClientHandler(host);
+            _httpApiClient = new RestApiClient(httpClientHandler, requestContainer);
+        }
+
+        public Task<CandidateHistoryResponse> GetHistory(CandidateHistoryRequest request) => _httpApiClient.RequestAsync<CandidateHistoryResponse, string>("score/candidates", request);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Server.Syverex.Favorite.SDK.Enums
+{
+    public enum ValueComparison
+    {
+        IsLessThan,
+
+        IsGreaterThan
+    }
+}

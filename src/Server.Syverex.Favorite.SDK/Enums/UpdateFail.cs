@@ -1,0 +1,7 @@
+namespace Server.Syverex.Favorite.SDK.Enums
+{
+    public enum UpdateFail
+    {
+        Unknown
+    }
+}
