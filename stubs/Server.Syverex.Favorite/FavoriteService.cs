@@ -163,14 +163,15 @@ namespace Server.Syverex.Favorite
                 var found = Candidates(settings)
                     .Where(score => (request.PairId == null || score.PairId == request.PairId) && !(score.Time < request.From) && !(score.Time > request.To))
                     .ToList();
+                var (skip, take) = (request.Skip ?? 0, request.Take ?? found.Count);
                 return Results.Ok(new CandidateHistoryResponse
                 {
-                    Skip = request.Skip ?? 0,
-                    Take = request.Take ?? found.Count,
+                    Skip = skip,
+                    Take = take,
                     Total = found.Count,
                     Settings = Copy(settings, new Settings()),
                     ServerTime = DateTime.UtcNow,
-                    Data = found.Skip(request.Skip ?? 0).Take(request.Take ?? found.Count).Select(score => new CandidateResponse
+                    Data = found.Skip(skip).Take(take).Select(score => new CandidateResponse
                     {
                         SettingId = settings.SettingId,
                         CandidateTime = score.Time,
