@@ -25,7 +25,7 @@ namespace Server.Syverex.Favorite.SDK.Tests
             _userSettings = new UserSettingsClient(service.Host, service.RequestContainer);
         }
 
-        private Task<UserSettingsResponse> Init(int userId, bool isDemo = true) => _userSettings.InitAsync(new SettingsInitRequest { UserId = userId, IsDemo = isDemo });
+        private Task<UserSettingsResponse> Init(int userId) => _userSettings.InitAsync(new SettingsInitRequest { UserId = userId, IsDemo = true });
 
         [Fact]
         public async Task GetChangelogReturnsTheVersions()
