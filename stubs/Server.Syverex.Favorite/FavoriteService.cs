@@ -49,14 +49,9 @@ namespace Server.Syverex.Favorite
 
             app.MapPost("customer/usersettings/init", (SettingsInitRequest request) => Check(request, () =>
             {
-                if (users.TryGetValue(request.UserId, out var user))
-                {
-                    if (!user.Settings.IsDemo || request.IsDemo)
-                        return Results.Conflict(CreateFail.Exists);
-                    user.Settings.IsDemo = false;
-                    return Results.Ok(user.Settings);
-                }
-                user = users[request.UserId] = new User
+                if (users.ContainsKey(request.UserId))
+                    return Results.Conflict(CreateFail.Exists);
+                var user = users[request.UserId] = new User
                 {
                     Settings = new UserSettingsResponse
                     {
@@ -74,6 +69,14 @@ namespace Server.Syverex.Favorite
                     }
                 };
                 SetStatus(user, StatusEnum.Stopped);
+                return Results.Ok(user.Settings);
+            }));
+
+            app.MapPost("customer/usersettings/switch", (DataByUserRequest request) => Check(request, () =>
+            {
+                if (!users.TryGetValue(request.UserId, out var user))
+                    return Results.NotFound();
+                user.Settings.IsDemo = false;
                 return Results.Ok(user.Settings);
             }));
 

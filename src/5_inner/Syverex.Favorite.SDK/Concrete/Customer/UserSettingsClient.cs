@@ -22,7 +22,7 @@ namespace Server.Syverex.Favorite.SDK.Concrete.Customer
 
         public Task<UserSettingsResponse> InitAsync(SettingsInitRequest request) => _httpApiClient.RequestAsync<UserSettingsResponse, CreateFail>("customer/usersettings/init", request, HttpMethod.Post);
 
-        public Task<UserSettingsResponse> SwitchFromDemoToRealAsync(DataByUserRequest request) => _httpApiClient.RequestAsync<UserSettingsResponse, CreateFail>("customer/usersettings/init", request, HttpMethod.Post);
+        public Task<UserSettingsResponse> SwitchFromDemoToRealAsync(DataByUserRequest request) => _httpApiClient.RequestAsync<UserSettingsResponse, CreateFail>("customer/usersettings/switch", request, HttpMethod.Post);
 
         public Task<UserSettingsResponse> PatchAsync(SettingsPatchRequest request) => _httpApiClient.RequestAsync<UserSettingsResponse, PatchFail>("customer/usersettings/patch", request, HttpMethod.Patch);
 
